@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using System.Query;
 using System.Data.DLinq;
@@ -140,12 +141,12 @@ namespace Linq_2
         {
             try
             {
-                // Only CustomerID and City are projected, so the grid shows just those two
+                // Only CustomerID and CompanyName are projected, so the grid shows just those two
                 // columns.
                 dataGridView1.DataSource = (from customer in db.Customers
                                             where customer.Country == "USA"
                                             orderby customer.CompanyName
-                                            select new {CustomerID = customer.CustomerID, City = customer.City}).ToBindingList();
+                                            select new {CustomerID = customer.CustomerID, CompanyName = customer.CompanyName}).ToBindingList();
                                             
             }
             catch (Exception ex)
