@@ -372,9 +372,9 @@ namespace Linq_2
                         {
                             var cust = (from c in this.db.Customers where c.CustomerID == cusId select c).Single();
                             cust.ContactName = newVal;
-                            // Only ContactName changes. The grid is not rebound, so it keeps
-                            // showing the old value until another list is loaded.
+                            // Only ContactName changes. The grid is rebound so the new value shows.
                             this.db.SubmitChanges();
+                            AllCustomers();
                         }
                     }
                     else
@@ -433,7 +433,7 @@ namespace Linq_2
 
                 // GetQueryText shows the SQL built from the expression, including the filter.
                 MessageBox.Show(db.GetQueryText(query).ToString() + "\r\n\r\nUser Defined Filter : " + filter + "\r\n\r\nYielded " + 
-                    query.Count().ToString() + " employee results\r\n\r\n" + allEmp + "\r\n\r\nNOTE : May 2006 CTP (This one) DOES NOT seem to allow IQueryable results to be bound to DataGridView though\r\nperhaps, .NET 3.5 proper release or March 2007 CTP \"Orcas\" release will fix this. As such the forms DataGridView\r\nis currently set to display all Employees, and not the result of the filter. The results shown in this message box are\r\ncorrect, based on the filter. I just cant get the results into the DataGridView.r\n\r\nSo if anyone knows how to do that, please let me know");
+                    query.Count().ToString() + " employee results\r\n\r\n" + allEmp + "\r\n\r\nNOTE : May 2006 CTP (This one) DOES NOT seem to allow IQueryable results to be bound to DataGridView though\r\nperhaps, .NET 3.5 proper release or March 2007 CTP \"Orcas\" release will fix this. As such the forms DataGridView\r\nis currently set to display all Employees, and not the result of the filter. The results shown in this message box are\r\ncorrect, based on the filter. I just cant get the results into the DataGridView.\r\n\r\nSo if anyone knows how to do that, please let me know");
 
             }
             catch (Exception ex)
