@@ -15,6 +15,7 @@ using System.Linq.Expressions;
 using System.Reflection;
 using LinqToDB;
 using LinqToDB.Data;
+using LinqToDB.DataProvider.PostgreSQL;
 using LinqToDB.Interceptors;
 using LinqToDB.Mapping;
 using Npgsql;
@@ -95,8 +96,9 @@ namespace System.Data.DLinq
             {
                 Database = Path.GetFileNameWithoutExtension(fileName.Replace('\\', '/'))
             };
+            // A fixed dialect, so that nothing connects before the first query.
             connection = new DataConnection(new DataOptions()
-                .UsePostgreSQL(server.ConnectionString)
+                .UsePostgreSQL(server.ConnectionString, PostgreSQLVersion.v15)
                 .UseTracing(TraceLevel.Info, info =>
                 {
                     if (info.TraceInfoStep == TraceInfoStep.BeforeExecute)
