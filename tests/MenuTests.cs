@@ -40,19 +40,19 @@ namespace Tests
         {
             using (var driver = new FormDriver())
             {
-                var usa = Rows("SELECT \"CustomerID\" FROM \"Customers\" WHERE \"Country\" = 'USA' ORDER BY \"CompanyName\"");
+                var usa = Rows("SELECT \"CustomerID\" FROM \"Customers\" WHERE \"Country\" = $1 ORDER BY \"CompanyName\"", "USA");
                 driver.Click(Select, "SELECT All Customers in USA");
                 Assert.Equal(usa, Joined(driver, "CustomerID"));
                 Assert.Contains("GREAL", usa);
 
                 driver.Click(Select, "SELECT All Customes Starting with Letter \"A\"");
-                Assert.Equal(Rows("SELECT \"CustomerID\" FROM \"Customers\" WHERE lower(\"CustomerID\") LIKE 'a%' ORDER BY \"CompanyName\""), Joined(driver, "CustomerID"));
+                Assert.Equal(Rows("SELECT \"CustomerID\" FROM \"Customers\" WHERE lower(\"CustomerID\") LIKE $1 ORDER BY \"CompanyName\"", "a%"), Joined(driver, "CustomerID"));
                 Assert.Contains("AROUT", Joined(driver, "CustomerID"));
 
                 driver.Click(Select, "SELECT Customer ID / Name in USA");
                 Assert.Equal(new[] { "CustomerID", "CompanyName" }, driver.Grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
                 Assert.Equal(usa, Joined(driver, "CustomerID"));
-                Assert.Equal(Rows("SELECT \"CompanyName\" FROM \"Customers\" WHERE \"Country\" = 'USA' ORDER BY \"CompanyName\""), Joined(driver, "CompanyName"));
+                Assert.Equal(Rows("SELECT \"CompanyName\" FROM \"Customers\" WHERE \"Country\" = $1 ORDER BY \"CompanyName\"", "USA"), Joined(driver, "CompanyName"));
                 Assert.Empty(driver.Messages);
             }
         }
@@ -63,7 +63,7 @@ namespace Tests
             using (var driver = new FormDriver())
             {
                 driver.Click(Select, "SELECT All Customer \"ALFKI\" Orders");
-                Assert.Equal(Rows("SELECT \"OrderID\" FROM \"Orders\" WHERE \"CustomerID\" = 'ALFKI' ORDER BY 1"), string.Join(",", driver.Column("OrderID").OrderBy(v => v)));
+                Assert.Equal(Rows("SELECT \"OrderID\" FROM \"Orders\" WHERE \"CustomerID\" = $1 ORDER BY 1", "ALFKI"), string.Join(",", driver.Column("OrderID").OrderBy(v => v)));
                 Assert.True(driver.Grid.Rows.Count >= 2);
 
                 driver.Click(Select, "SELECT All Orders");
@@ -71,7 +71,7 @@ namespace Tests
 
                 driver.Click(Select, "SELECT Orders Since 1998 Take top 50");
                 Assert.Equal(50, driver.Grid.Rows.Count);
-                Assert.Equal(Rows("SELECT to_char(\"OrderDate\", 'YYYY-MM-DD') FROM \"Orders\" WHERE \"OrderDate\" > '1997-12-31' AND \"ShippedDate\" IS NOT NULL ORDER BY \"OrderDate\" LIMIT 50"), Joined(driver, "OrderDate"));
+                Assert.Equal(Rows("SELECT to_char(\"OrderDate\", 'YYYY-MM-DD') FROM \"Orders\" WHERE \"OrderDate\" > $1 AND \"ShippedDate\" IS NOT NULL ORDER BY \"OrderDate\" LIMIT 50", new DateTime(1997, 12, 31)), Joined(driver, "OrderDate"));
                 Assert.DoesNotContain(null, driver.Column("ShippedDate"));
                 Assert.Empty(driver.Messages);
             }
@@ -85,7 +85,7 @@ namespace Tests
                 for (int click = 0; click < 2; click++)
                 {
                     driver.Click(Commands, "INSERT New Customer");
-                    Assert.Equal(1, Count("SELECT count(*) FROM \"Customers\" WHERE \"CustomerID\" = 'DEMO1' AND \"ContactName\" = 'jane doe'"));
+                    Assert.Equal(1, Count("SELECT count(*) FROM \"Customers\" WHERE \"CustomerID\" = $1 AND \"ContactName\" = $2", "DEMO1", "jane doe"));
                     Assert.Single(driver.Column("CustomerID"), "DEMO1");
                     Assert.Equal(Count("SELECT count(*) FROM \"Customers\""), driver.Grid.Rows.Count);
                 }
@@ -101,9 +101,9 @@ namespace Tests
                 for (int click = 0; click < 2; click++)
                 {
                     driver.Click(Commands, "INSERT New Customer && Order");
-                    Assert.Equal(1, Count("SELECT count(*) FROM \"Customers\" WHERE \"CustomerID\" = 'DEMO2'"));
+                    Assert.Equal(1, Count("SELECT count(*) FROM \"Customers\" WHERE \"CustomerID\" = $1", "DEMO2"));
                     var orderID = (int)Assert.Single(driver.Column("OrderID"));
-                    Assert.Equal(1, Count("SELECT count(*) FROM \"Orders\" WHERE \"OrderID\" = $1 AND \"CustomerID\" = 'DEMO2' AND \"ShipCity\" = 'Brighton'", orderID));
+                    Assert.Equal(1, Count("SELECT count(*) FROM \"Orders\" WHERE \"OrderID\" = $1 AND \"CustomerID\" = $2 AND \"ShipCity\" = $3", orderID, "DEMO2", "Brighton"));
                 }
                 Assert.Empty(driver.Messages);
             }
@@ -116,8 +116,8 @@ namespace Tests
             {
                 driver.Click(Commands, "INSERT New Customer && Order");
                 driver.Click(Commands, "DELETE Existing Customer", "DEMO2");
-                Assert.Equal(0, Count("SELECT count(*) FROM \"Customers\" WHERE \"CustomerID\" = 'DEMO2'"));
-                Assert.Equal(0, Count("SELECT count(*) FROM \"Orders\" WHERE \"CustomerID\" = 'DEMO2'"));
+                Assert.Equal(0, Count("SELECT count(*) FROM \"Customers\" WHERE \"CustomerID\" = $1", "DEMO2"));
+                Assert.Equal(0, Count("SELECT count(*) FROM \"Orders\" WHERE \"CustomerID\" = $1", "DEMO2"));
                 Assert.DoesNotContain("DEMO2", driver.Column("CustomerID"));
                 Assert.Equal(Count("SELECT count(*) FROM \"Customers\""), driver.Grid.Rows.Count);
                 Assert.Empty(driver.Messages);
@@ -139,7 +139,7 @@ namespace Tests
                 var name = "Maria " + Guid.NewGuid().ToString("N").Substring(0, 8);
                 driver.Click(Select, "SELECT All Orders");
                 driver.Click(Commands, "UPDATE Existing Customer", "ALFKI", name);
-                Assert.Equal(name, FormDriver.Scalar("SELECT \"ContactName\" FROM \"Customers\" WHERE \"CustomerID\" = 'ALFKI'"));
+                Assert.Equal(name, FormDriver.Scalar("SELECT \"ContactName\" FROM \"Customers\" WHERE \"CustomerID\" = $1", "ALFKI"));
                 var row = driver.Column("CustomerID").IndexOf("ALFKI");
                 Assert.Equal(name, driver.Grid.Rows[row].Cells["ContactName"].Value);
                 Assert.Empty(driver.Messages);
@@ -147,7 +147,7 @@ namespace Tests
                 driver.Click(Commands, "UPDATE Existing Customer", "NOONE");
                 driver.Click(Commands, "UPDATE Existing Customer", "ALFKI", "");
                 Assert.Equal(new[] { "Couldnt find a customer with that CustomerID", "You need to enter an CustomerID" }, driver.Messages);
-                Assert.Equal(name, FormDriver.Scalar("SELECT \"ContactName\" FROM \"Customers\" WHERE \"CustomerID\" = 'ALFKI'"));
+                Assert.Equal(name, FormDriver.Scalar("SELECT \"ContactName\" FROM \"Customers\" WHERE \"CustomerID\" = $1", "ALFKI"));
             }
         }
 
@@ -157,24 +157,24 @@ namespace Tests
             using (var driver = new FormDriver())
             {
                 driver.Click(Dynamic, "Using simple variables to restrict results");
-                Assert.Equal(Rows("SELECT \"LastName\" FROM \"Employees\" WHERE \"Country\" = 'USA' ORDER BY 1"), string.Join(",", driver.Column("LastName").OrderBy(v => v)));
+                Assert.Equal(Rows("SELECT \"LastName\" FROM \"Employees\" WHERE \"Country\" = $1 ORDER BY 1", "USA"), string.Join(",", driver.Column("LastName").OrderBy(v => v)));
                 Assert.Empty(driver.Messages);
             }
         }
 
         [Theory]
-        [InlineData("City=\"Redmond\"", "\"City\" = 'Redmond'")]
-        [InlineData("Country=\"UK\"", "\"Country\" = 'UK'")]
-        public void IQueryableFilterShowsSqlCountAndEmployees(string item, string where)
+        [InlineData("City=\"Redmond\"", "City", "Redmond")]
+        [InlineData("Country=\"UK\"", "Country", "UK")]
+        public void IQueryableFilterShowsSqlCountAndEmployees(string item, string column, string value)
         {
             using (var driver = new FormDriver())
             {
                 driver.Click(Dynamic, "Using IQueryable>" + item);
                 Assert.Equal(Count("SELECT count(*) FROM \"Employees\""), driver.Grid.Rows.Count);
                 var message = Assert.Single(driver.Messages);
-                Assert.Contains(where, message);
-                Assert.Contains("Yielded " + Count("SELECT count(*) FROM \"Employees\" WHERE " + where) + " employee results", message);
-                var names = Rows("SELECT \"FirstName\" || ' ' || \"LastName\" FROM \"Employees\" WHERE " + where).Split(',');
+                Assert.Contains("\"" + column + "\" = '" + value + "'", message);
+                Assert.Contains("Yielded " + Count("SELECT count(*) FROM \"Employees\" WHERE \"" + column + "\" = $1", value) + " employee results", message);
+                var names = Rows("SELECT \"FirstName\" || ' ' || \"LastName\" FROM \"Employees\" WHERE \"" + column + "\" = $1", value).Split(',');
                 Assert.All(names, n => Assert.Contains("Name : " + n + ",", message));
                 Assert.Equal(names.Length, message.Split(new[] { "Name : " }, StringSplitOptions.None).Length - 1);
             }
