@@ -1,5 +1,5 @@
 // Stand-in for the LINQ preview's System.Expressions: the expression types that the form holds and
-// passes on, each wrapping the System.LinqExpressions.Expressions node that does the work.
+// passes on, each wrapping the System.Linq.Expressions node that does the work.
 using LinqExpressions = System.Linq.Expressions;
 
 namespace System.Expressions

@@ -5,7 +5,7 @@
 set -euo pipefail
 top=$(cd "$(dirname "$0")/.." && pwd)
 bin=$(ls -d /usr/lib/postgresql/*/bin | sort -V | tail -n 1)
-data=${NORTHWND_PGDATA:-/tmp/northwnd-pgdata}
+data=/tmp/northwnd-pgdata
 as_postgres() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi; }
 if [ ! -f "$data/PG_VERSION" ]; then
   mkdir -p "$data"
