@@ -303,11 +303,15 @@ namespace Linq_2
                 Customers cust;
                 //  see if we allready added him
                 string cusId = "DEMO2";
-                // Same clean-up as the plain insert, so the fixed ID can be reused on every click.
+                // Same clean-up as the plain insert, his orders too, so the fixed ID can be reused on every click.
                 if ((from c in this.db.Customers where c.CustomerID == cusId select c).Count() > 0)
                 {
                     //  delete allready existing guy
                     cust = (from c in db.Customers where c.CustomerID == cusId select c).Single();
+                    foreach (Orders order in (from o in db.Orders where o.CustomerID == cusId select o).ToList())
+                    {
+                        db.Orders.Remove(order);
+                    }
                     db.Customers.Remove(cust);
                     db.SubmitChanges();
                 }

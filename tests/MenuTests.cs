@@ -104,6 +104,7 @@ namespace Tests
                     Assert.Equal(1, Count("SELECT count(*) FROM \"Customers\" WHERE \"CustomerID\" = $1", "DEMO2"));
                     var orderID = (int)Assert.Single(driver.Column("OrderID"));
                     Assert.Equal(1, Count("SELECT count(*) FROM \"Orders\" WHERE \"OrderID\" = $1 AND \"CustomerID\" = $2 AND \"ShipCity\" = $3", orderID, "DEMO2", "Brighton"));
+                    Assert.Equal(1, Count("SELECT count(*) FROM \"Orders\" WHERE \"CustomerID\" = $1", "DEMO2"));
                 }
                 Assert.Empty(driver.Messages);
             }
