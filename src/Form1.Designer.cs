@@ -34,10 +34,10 @@ namespace Linq_2
             this.menuCustomerUSA = new System.Windows.Forms.ToolStripMenuItem();
             this.menuCustomerA = new System.Windows.Forms.ToolStripMenuItem();
             this.menuSelectAcrossTables = new System.Windows.Forms.ToolStripMenuItem();
-            this.menuCustomerIsNameUSA = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuCustomerIdNameUSA = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.menuSelectAllOrders = new System.Windows.Forms.ToolStripMenuItem();
-            this.menuSelectOrdersTakeSkip = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuSelectOrdersTake50 = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuCommands = new System.Windows.Forms.ToolStripMenuItem();
             this.menuInsertNewCust = new System.Windows.Forms.ToolStripMenuItem();
             this.menuInsertNewCustAndOrder = new System.Windows.Forms.ToolStripMenuItem();
@@ -74,10 +74,10 @@ namespace Linq_2
             this.menuCustomerUSA,
             this.menuCustomerA,
             this.menuSelectAcrossTables,
-            this.menuCustomerIsNameUSA,
+            this.menuCustomerIdNameUSA,
             this.toolStripSeparator3,
             this.menuSelectAllOrders,
-            this.menuSelectOrdersTakeSkip});
+            this.menuSelectOrdersTake50});
             this.mnuSelect.Name = "mnuSelect";
             this.mnuSelect.Size = new System.Drawing.Size(95, 20);
             this.mnuSelect.Text = "SELECT Queries";
@@ -110,12 +110,12 @@ namespace Linq_2
             this.menuSelectAcrossTables.Text = "SELECT All Customer \"ALFKI\" Orders";
             this.menuSelectAcrossTables.Click += new System.EventHandler(this.menuSelectAcrossTables_Click);
             // 
-            // menuCustomerIsNameUSA
+            // menuCustomerIdNameUSA
             // 
-            this.menuCustomerIsNameUSA.Name = "menuCustomerIsNameUSA";
-            this.menuCustomerIsNameUSA.Size = new System.Drawing.Size(299, 22);
-            this.menuCustomerIsNameUSA.Text = "SELECT Customer ID / Name in USA";
-            this.menuCustomerIsNameUSA.Click += new System.EventHandler(this.menuCustomerIdNameUSA_Click);
+            this.menuCustomerIdNameUSA.Name = "menuCustomerIdNameUSA";
+            this.menuCustomerIdNameUSA.Size = new System.Drawing.Size(299, 22);
+            this.menuCustomerIdNameUSA.Text = "SELECT Customer ID / Name in USA";
+            this.menuCustomerIdNameUSA.Click += new System.EventHandler(this.menuCustomerIdNameUSA_Click);
             // 
             // toolStripSeparator3
             // 
@@ -129,12 +129,12 @@ namespace Linq_2
             this.menuSelectAllOrders.Text = "SELECT All Orders";
             this.menuSelectAllOrders.Click += new System.EventHandler(this.menuSelectAllOrders_Click);
             // 
-            // menuSelectOrdersTakeSkip
+            // menuSelectOrdersTake50
             // 
-            this.menuSelectOrdersTakeSkip.Name = "menuSelectOrdersTakeSkip";
-            this.menuSelectOrdersTakeSkip.Size = new System.Drawing.Size(299, 22);
-            this.menuSelectOrdersTakeSkip.Text = "SELECT Orders Since 1998 Take top 50";
-            this.menuSelectOrdersTakeSkip.Click += new System.EventHandler(this.menuSelectOrdersTake50_Click);
+            this.menuSelectOrdersTake50.Name = "menuSelectOrdersTake50";
+            this.menuSelectOrdersTake50.Size = new System.Drawing.Size(299, 22);
+            this.menuSelectOrdersTake50.Text = "SELECT Orders Since 1998 Take top 50";
+            this.menuSelectOrdersTake50.Click += new System.EventHandler(this.menuSelectOrdersTake50_Click);
             // 
             // mnuCommands
             // 
@@ -265,9 +265,9 @@ namespace Linq_2
         private System.Windows.Forms.ToolStripMenuItem menuCustomer;
         private System.Windows.Forms.DataGridView dataGridView1;
         private System.Windows.Forms.ToolStripMenuItem menuCustomerUSA;
-        private System.Windows.Forms.ToolStripMenuItem menuCustomerIsNameUSA;
+        private System.Windows.Forms.ToolStripMenuItem menuCustomerIdNameUSA;
         private System.Windows.Forms.ToolStripMenuItem menuCustomerA;
-        private System.Windows.Forms.ToolStripMenuItem menuSelectOrdersTakeSkip;
+        private System.Windows.Forms.ToolStripMenuItem menuSelectOrdersTake50;
         private System.Windows.Forms.ToolStripMenuItem menuSelectAcrossTables;
         private System.Windows.Forms.ToolStripMenuItem mnuCommands;
         private System.Windows.Forms.ToolStripMenuItem menuInsertNewCust;
