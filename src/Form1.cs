@@ -235,7 +235,7 @@ namespace Linq_2
                 }
                 cust = new Customers
                 {
-                    CustomerID = "DEMO1",
+                    CustomerID = cusId,
                     CompanyName ="Example Ltd",
                     ContactName = "jane doe",
                     ContactTitle = "student"
@@ -319,7 +319,7 @@ namespace Linq_2
                 //  first add a customer
                 cust = new Customers()
                 {
-                    CustomerID = "DEMO2",
+                    CustomerID = cusId,
                     CompanyName = "Example Ltd",
                     ContactName = "jane doe",
                     ContactTitle = "student"
@@ -330,7 +330,7 @@ namespace Linq_2
                 //  now his order
                 Orders ord = new Orders()
                 {
-                    CustomerID = "DEMO2",
+                    CustomerID = cusId,
                     ShipCity = "Brighton",
                     ShipCountry = "England",
                     ShipName = "=====",
